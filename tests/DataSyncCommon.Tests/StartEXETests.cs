@@ -1,7 +1,6 @@
-using System;
 using System.Diagnostics;
-using System.IO;
 using DataSyncCommon;
+using DataSyncInfoLog;
 using Xunit;
 
 namespace DataSyncCommon.Tests
@@ -11,14 +10,21 @@ namespace DataSyncCommon.Tests
         [Fact]
         public void PopUpStartsProgramUnlessItsNameRuns()
         {
-            string marker = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            string script = marker + ".sh";
-            File.WriteAllText(script, "#!/bin/sh\ntouch " + marker + "\n");
-            Process.Start("chmod", "+x " + script).WaitForExit();
-
-            Assert.False(StartEXE.PopUp(Process.GetCurrentProcess().ProcessName, script));
-            Assert.True(StartEXE.PopUp("NoSuchProcess", script));
-            Assert.True(Wait.For(() => File.Exists(marker)));
+            string path = BaseInfo.BasePath + "DataSyncWarning.exe";
+            try
+            {
+                Assert.True(StartEXE.PopUp("DataSyncWarning", path));
+                Assert.True(Wait.For(() => Process.GetProcessesByName("DataSyncWarning").Length > 0));
+                Assert.False(StartEXE.PopUp("DataSyncWarning", path));
+            }
+            finally
+            {
+                foreach (Process process in Process.GetProcessesByName("DataSyncWarning"))
+                {
+                    process.Kill();
+                }
+                Wait.For(() => Process.GetProcessesByName("DataSyncWarning").Length == 0);
+            }
         }
     }
 }
