@@ -12,7 +12,7 @@ namespace DataSyncCommon
             }
             else
             {
-                string str = @"(SyncData(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})-\d{18}.xml)";
+                string str = @"(SyncData(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})-\d{18}\.xml)$";
                 Regex regex = new Regex(str, RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 return regex.IsMatch(fileName);
             }
@@ -26,7 +26,7 @@ namespace DataSyncCommon
             }
             else
             {
-                string str = @"\d{1}\.SyncData(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})\.xml";
+                string str = @"\d{1}\.SyncData(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})\.xml$";
                 Regex regex = new Regex(str, RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 // If the name does not match, ipStr is set to the empty string.
                 ipStr = regex.Match(fileName).Groups[1].Value;
@@ -42,7 +42,7 @@ namespace DataSyncCommon
             }
             else
             {
-                string str = @"\d{1}\.SyncData(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})\.xml";
+                string str = @"\d{1}\.SyncData(\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3})\.xml$";
                 Regex regex = new Regex(str, RegexOptions.IgnoreCase | RegexOptions.Multiline);
                 return regex.IsMatch(fileName);
             }

@@ -17,7 +17,8 @@ namespace DataSyncCommon
         /// <returns>返回序列化二进制字符串</returns>
         public static string SerializeBinary(object request)
         {
-            return Convert.ToBase64String(SerialBinary(request));
+            byte[] bytes = SerialBinary(request);
+            return bytes == null ? null : Convert.ToBase64String(bytes);
         }
         public static byte[] SerialBinary(object request)
         {
@@ -30,6 +31,7 @@ namespace DataSyncCommon
             catch (System.Exception ex)
             {
                 LogHelper.Write(LogType.ERROR, ex.Message +"地址："+ ex.StackTrace);
+                return null;
             }
             return memStream.GetBuffer();
         }

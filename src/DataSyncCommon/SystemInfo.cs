@@ -80,17 +80,23 @@ namespace DataSyncCommon
             if (!hasBeenStarted)
             {
                 // The launch runs on its own thread, so the caller does not wait for the process
-                // to start and never sees a start failure.
+                // to start; a start failure is ignored there.
                 Thread thread = new Thread(new ThreadStart(() =>
                 {
-                    // The executable is looked up under BaseInfo.BasePath, and the name test above
-                    // is hardcoded, so both must stay in step with the real file name.
-                    string aCommand = BaseInfo.BasePath + DataSyncErrorInfo.MessageInfo.Warning_name + ".exe";
-                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(aCommand);
-                    startInfo.UseShellExecute = true;
-                    System.Diagnostics.Process p = new System.Diagnostics.Process();
-                    p.StartInfo = startInfo;
-                    p.Start();
+                    try
+                    {
+                        // The executable is looked up under BaseInfo.BasePath, and the name test above
+                        // is hardcoded, so both must stay in step with the real file name.
+                        string aCommand = BaseInfo.BasePath + DataSyncErrorInfo.MessageInfo.Warning_name + ".exe";
+                        System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(aCommand);
+                        startInfo.UseShellExecute = true;
+                        System.Diagnostics.Process p = new System.Diagnostics.Process();
+                        p.StartInfo = startInfo;
+                        p.Start();
+                    }
+                    catch
+                    {
+                    }
                 }));
                 thread.Start();
             }
@@ -115,6 +121,10 @@ namespace DataSyncCommon
                 // Only the Run key is opened writable; the parent keys are opened read-only.
                 // Writing under HKLM usually needs administrator rights.
                 RegistryKey software5 = software4.OpenSubKey("Run", true);
+                software4.Close();
+                software3.Close();
+                software2.Close();
+                software1.Close();
               
                 if (writeOrDelete)
                 {
@@ -132,6 +142,7 @@ namespace DataSyncCommon
                     software5.DeleteValue(appName, false);
                     EndAlarmProcess();
                 }
+                software5.Close();
                 return true;
             }
             catch (Exception ex)

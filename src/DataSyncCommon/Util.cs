@@ -84,9 +84,9 @@ namespace DataSyncCommon
                 }
                 else
                     SuccessSqlExcuteId = 0;
-            }
 
-            return SuccessSqlExcuteId;
+                return SuccessSqlExcuteId;
+            }
         }
 
         /// <summary>
@@ -103,9 +103,9 @@ namespace DataSyncCommon
                 }
                 else
                     NoSuccessID = 0;
-            }
 
-            return NoSuccessID;
+                return NoSuccessID;
+            }
         }
 
         /// <summary>
@@ -122,9 +122,9 @@ namespace DataSyncCommon
                 }
                 else
                     SingleSqlObjCount = 0;
-            }
 
-            return SingleSqlObjCount;
+                return SingleSqlObjCount;
+            }
         }
 
         /// <summary>
@@ -141,9 +141,9 @@ namespace DataSyncCommon
                 }
                 else
                     ErrorSqlExcuteId = 0;
-            }
 
-            return ErrorSqlExcuteId;
+                return ErrorSqlExcuteId;
+            }
         }
 
         /// <summary>
@@ -160,9 +160,9 @@ namespace DataSyncCommon
                 }
                 else
                     ServerDataId = 0;
-            }
 
-            return ServerDataId;
+                return ServerDataId;
+            }
         }
 
         #region 调试处理函数
@@ -288,24 +288,25 @@ namespace DataSyncCommon
 
                 string tns;
                 System.Collections.ArrayList arrayTnsName = new System.Collections.ArrayList();
-                StreamReader orasw = new StreamReader(tnsPath);
-
-                while ((tns = orasw.ReadLine()) != null)
+                using (StreamReader orasw = new StreamReader(tnsPath))
                 {
-                    tns = tns.Trim();
-
-                    if (tns != "")
+                    while ((tns = orasw.ReadLine()) != null)
                     {
-                        // Only lines whose first non-blank character falls between 'A' and 'z'
-                        // count as alias lines. Descriptor lines starting with '(' or ')' are
-                        // skipped. The alias is the text before the first space, so "ORCL = (...)"
-                        // gives "ORCL".
-                        if ((tns[0] >= 'A' && tns[0] <= 'z'))
-                            arrayTnsName.Add(tns.Substring(0, tns.IndexOf(' ')));
-                    }
+                        tns = tns.Trim();
 
+                        if (tns != "")
+                        {
+                            // Only lines whose first non-blank character falls between 'A' and 'z'
+                            // count as alias lines. Descriptor lines starting with '(' or ')' are
+                            // skipped. The alias is the text before the first space or equals sign, so
+                            // "ORCL = (...)" and "ORCL=(...)" give "ORCL".
+                            if ((tns[0] >= 'A' && tns[0] <= 'z'))
+                                arrayTnsName.Add(tns.Split(' ', '=')[0]);
+                        }
+
+                    }
+                    orasw.Close();
                 }
-                orasw.Close();
 
                 return (string[])arrayTnsName.ToArray(typeof(string));
 
@@ -333,17 +334,17 @@ namespace DataSyncCommon
         /// <param name="ex"></param>
         public static void PrintBug(Exception ex)
         {
-            // StackTrace is null for an exception that was created but never thrown.
-            if (ex.StackTrace != null)
-            {
-                PrintString = "PrintBug-" + ex.Message + "地址：" + ex.StackTrace;
-            }
-            else
-            {
-                PrintString = "PrintBug-" + ex.Message;
-            }
             lock (errorObj)
             {
+                // StackTrace is null for an exception that was created but never thrown.
+                if (ex.StackTrace != null)
+                {
+                    PrintString = "PrintBug-" + ex.Message + "地址：" + ex.StackTrace;
+                }
+                else
+                {
+                    PrintString = "PrintBug-" + ex.Message;
+                }
                 // The message is only queued here. The timer writes it to the error log later, one
                 // per tick.
                 ErrorList.Enqueue(PrintString);

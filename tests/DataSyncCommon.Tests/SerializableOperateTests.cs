@@ -17,6 +17,13 @@ namespace DataSyncCommon.Tests
         }
 
         [Fact]
+        public void UnserializableObjectGivesNull()
+        {
+            Assert.Null(SerializableOperate.SerialBinary(this));
+            Assert.Null(SerializableOperate.SerializeBinary(this));
+        }
+
+        [Fact]
         public void BadBase64GivesNullAndLogsError()
         {
             string log = BaseInfo.BasePath + "ERROR.log";

@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using DataSyncCommon;
 using DataSyncInfoLog;
 using Microsoft.Win32;
@@ -20,6 +23,14 @@ namespace DataSyncCommon.Tests
             }
             Util.ServerDataId = ulong.MaxValue;
             Assert.Equal(0UL, Util.GetServerDataId());
+
+            // 多个线程同时取号，不会取到同一个号
+            foreach (Func<ulong> next in new Func<ulong>[] { Util.GetErrorDataId, Util.GetServerDataId })
+            {
+                ConcurrentBag<ulong> ids = new ConcurrentBag<ulong>();
+                Parallel.For(0, 100000, i => ids.Add(next()));
+                Assert.Equal(ids.Count, ids.Distinct().Count());
+            }
         }
 
         [Fact]
@@ -45,13 +56,13 @@ namespace DataSyncCommon.Tests
             string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(Path.Combine(home, "network", "ADMIN"));
             File.WriteAllText(Path.Combine(home, "network", "ADMIN", "tnsnames.ora"),
-                "# 注释\nORCL =\n  (DESCRIPTION =\n    (CONNECT_DATA = (SERVICE_NAME = orcl))\n  )\n\nTEST = (DESCRIPTION = (CONNECT_DATA = (SERVICE_NAME = test)))\n");
+                "# 注释\nORCL =\n  (DESCRIPTION =\n    (CONNECT_DATA = (SERVICE_NAME = orcl))\n  )\n\nTEST = (DESCRIPTION = (CONNECT_DATA = (SERVICE_NAME = test)))\nDEV=(DESCRIPTION=(CONNECT_DATA=(SERVICE_NAME=dev)))\n");
             try
             {
                 using (RegistryKey oracle = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\ORACLE"))
                 {
                     oracle.SetValue("ORACLE_HOME", home);
-                    Assert.Equal(new[] { "ORCL", "TEST" }, Util.GetOracleTnsNames());
+                    Assert.Equal(new[] { "ORCL", "TEST", "DEV" }, Util.GetOracleTnsNames());
                     oracle.DeleteValue("ORACLE_HOME");
                     Assert.Null(Util.GetOracleTnsNames());
                 }
