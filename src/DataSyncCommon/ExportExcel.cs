@@ -62,6 +62,7 @@ namespace DataSyncCommon
 
                 //设置EXCEL的格式，主要是每列的宽度
                 worksheet.Columns.EntireColumn.AutoFit();
+
                 try
                 {
                     //使保存有效
