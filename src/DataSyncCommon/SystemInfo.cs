@@ -14,7 +14,6 @@ namespace DataSyncCommon
     //获取操作系统的版本信息、管理开机启动及windows服务
     public class SystemInfo
     {
-        private static ThreadStart s = null;
         /// <summary>
         /// 判断当前操作系统是64位还是32位
         /// </summary>
