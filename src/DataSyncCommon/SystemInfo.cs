@@ -53,7 +53,7 @@ namespace DataSyncCommon
             Process[] aProcessArr = Process.GetProcesses();
             foreach (Process aProcess in aProcessArr)
             {
-                if (aProcess.ProcessName.ToUpper() == "DataSyncWarning".ToUpper())
+                if (aProcess.ProcessName.ToUpper() == MessageInfo.Warning_name.ToUpper())
                 {
                     aProcess.Kill();
                     aProcess.Close();
@@ -70,7 +70,7 @@ namespace DataSyncCommon
             Process[] aProcessArr = Process.GetProcesses();
             foreach (Process aProcess in aProcessArr)
             {
-                if (aProcess.ProcessName.ToUpper() == "DataSyncWarning".ToUpper())
+                if (aProcess.ProcessName.ToUpper() == MessageInfo.Warning_name.ToUpper())
                 {
                     hasBeenStarted = true;
                     break;
@@ -84,8 +84,8 @@ namespace DataSyncCommon
                 {
                     try
                     {
-                        // The executable is looked up under BaseInfo.BasePath, and the name test above
-                        // is hardcoded, so both must stay in step with the real file name.
+                        // The executable is looked up under BaseInfo.BasePath, by the same name that the
+                        // test above looks for.
                         string aCommand = BaseInfo.BasePath + DataSyncErrorInfo.MessageInfo.Warning_name + ".exe";
                         System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(aCommand);
                         startInfo.UseShellExecute = true;
