@@ -19,7 +19,7 @@ namespace DataSyncCommon
                 startInfo.FileName = path;
                 startInfo.WindowStyle = ProcessWindowStyle.Normal;//正常窗口显示
                 startInfo.CreateNoWindow = false;
-                Process process = Process.Start(startInfo);
+                Process.Start(startInfo);
                 return true;
             }
             return false;

@@ -111,7 +111,6 @@ namespace DataSyncCommon
             // program is neither started nor stopped.
             try
             {
-                string path = appPath;
                 RegistryKey software = Registry.LocalMachine;
                 RegistryKey software1 = software.OpenSubKey("SOFTWARE");
                 RegistryKey software2 = software1.OpenSubKey("Microsoft");
@@ -129,7 +128,7 @@ namespace DataSyncCommon
                 {
                     // The value name is appName and the data is appPath, so calling again with the
                     // same appName overwrites the earlier path.
-                    software5.SetValue(appName, path);
+                    software5.SetValue(appName, appPath);
                     // The warning companion is started together with enabling boot start and
                     // killed together with disabling it.
                     StartAlarmProcess();

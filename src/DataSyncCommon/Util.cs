@@ -202,9 +202,7 @@ namespace DataSyncCommon
             else if (dataBaseType == 1)
             {
                 //Oracle 数据库
-                string tns = "";
-
-                tns = "Data Source=(DESCRIPTION=(ADDRESS_LIST=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1) (PORT=1521)))(CONNECT_DATA=(SERVICE_NAME=" + dataBaseName + ")));";
+                string tns = "Data Source=(DESCRIPTION=(ADDRESS_LIST=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1) (PORT=1521)))(CONNECT_DATA=(SERVICE_NAME=" + dataBaseName + ")));";
                 string userId = "User Id=" + userName + ";";
                 string pwd = "Password=" + passWord + ";";
 
@@ -237,9 +235,7 @@ namespace DataSyncCommon
             else if (dataBaseType == 1)
             {
                 //Oracle 数据库
-                string tns = "";
-
-                tns = "Data Source=(DESCRIPTION=(ADDRESS_LIST=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1) (PORT=1521)))(CONNECT_DATA=(SERVICE_NAME=" + instanceName + ")));";
+                string tns = "Data Source=(DESCRIPTION=(ADDRESS_LIST=(ADDRESS=(PROTOCOL=TCP)(HOST=127.0.0.1) (PORT=1521)))(CONNECT_DATA=(SERVICE_NAME=" + instanceName + ")));";
                 string userId = "User Id=" + sqlDataBaseOrOracleUser + ";";
                 string pwd = "Password=" + passWord;
 
