@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DataSyncErrorInfo;
 using Excel = Microsoft.Office.Interop.Excel;
-using System.IO;
 
 namespace DataSyncCommon
 {
@@ -84,11 +83,6 @@ namespace DataSyncCommon
                 //释放Excel资源
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
-            }
-
-            if (File.Exists(fileName))
-            {
-
             }
         }
     }
