@@ -39,7 +39,7 @@ namespace DataSyncCommon
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message+"-"+ex.StackTrace.ToString());
+                Console.WriteLine(ex.Message+"-"+ex.StackTrace);
                 return string.Empty;
             }
         }

@@ -47,7 +47,7 @@ namespace DataSyncCommon
                 }
                 catch (System.Exception ex)
                 {
-                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace.ToString());
+                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace);
                 }
             }
             public static void BeepStop(int dwVal)
@@ -65,7 +65,7 @@ namespace DataSyncCommon
                 }
                 catch (System.Exception ex)
                 {
-                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace.ToString());
+                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace);
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace DataSyncCommon
                 }
                 catch (System.Exception ex)
                 {
-                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace.ToString());
+                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace);
                 }
             }
             public static void BeepStop(int dwVal)
@@ -115,7 +115,7 @@ namespace DataSyncCommon
                 }
                 catch (System.Exception ex)
                 {
-                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace.ToString());
+                    LogHelper.Write(LogType.ERROR, ex.Message + "-" + ex.StackTrace);
                 }
             }
         }
