@@ -111,24 +111,24 @@ namespace DataSyncCommon
             // program is neither started nor stopped.
             try
             {
-                RegistryKey software = Registry.LocalMachine;
-                RegistryKey software1 = software.OpenSubKey("SOFTWARE");
-                RegistryKey software2 = software1.OpenSubKey("Microsoft");
-                RegistryKey software3 = software2.OpenSubKey("Windows");
-                RegistryKey software4 = software3.OpenSubKey("CurrentVersion");
+                RegistryKey localMachineKey = Registry.LocalMachine;
+                RegistryKey softwareKey = localMachineKey.OpenSubKey("SOFTWARE");
+                RegistryKey microsoftKey = softwareKey.OpenSubKey("Microsoft");
+                RegistryKey windowsKey = microsoftKey.OpenSubKey("Windows");
+                RegistryKey currentVersionKey = windowsKey.OpenSubKey("CurrentVersion");
                 // Only the Run key is opened writable; the parent keys are opened read-only.
                 // Writing under HKLM usually needs administrator rights.
-                RegistryKey software5 = software4.OpenSubKey("Run", true);
-                software4.Close();
-                software3.Close();
-                software2.Close();
-                software1.Close();
+                RegistryKey runKey = currentVersionKey.OpenSubKey("Run", true);
+                currentVersionKey.Close();
+                windowsKey.Close();
+                microsoftKey.Close();
+                softwareKey.Close();
               
                 if (writeOrDelete)
                 {
                     // The value name is appName and the data is appPath, so calling again with the
                     // same appName overwrites the earlier path.
-                    software5.SetValue(appName, appPath);
+                    runKey.SetValue(appName, appPath);
                     // The warning companion is started together with enabling boot start and
                     // killed together with disabling it.
                     StartAlarmProcess();
@@ -137,10 +137,10 @@ namespace DataSyncCommon
                 {
                     // The false argument means a missing value is not an error, so turning
                     // start-at-boot off twice still returns true.
-                    software5.DeleteValue(appName, false);
+                    runKey.DeleteValue(appName, false);
                     EndAlarmProcess();
                 }
-                software5.Close();
+                runKey.Close();
                 return true;
             }
             catch (Exception ex)
