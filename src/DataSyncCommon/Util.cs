@@ -284,9 +284,9 @@ namespace DataSyncCommon
 
                 string tns;
                 System.Collections.ArrayList arrayTnsName = new System.Collections.ArrayList();
-                using (StreamReader orasw = new StreamReader(tnsPath))
+                using (StreamReader tnsReader = new StreamReader(tnsPath))
                 {
-                    while ((tns = orasw.ReadLine()) != null)
+                    while ((tns = tnsReader.ReadLine()) != null)
                     {
                         tns = tns.Trim();
 
@@ -301,7 +301,7 @@ namespace DataSyncCommon
                         }
 
                     }
-                    orasw.Close();
+                    tnsReader.Close();
                 }
 
                 return (string[])arrayTnsName.ToArray(typeof(string));
