@@ -86,7 +86,7 @@ namespace DataSyncCommon
                     {
                         // The executable is looked up under BaseInfo.BasePath, by the same name that the
                         // test above looks for.
-                        string aCommand = BaseInfo.BasePath + DataSyncErrorInfo.MessageInfo.Warning_name + ".exe";
+                        string aCommand = BaseInfo.BasePath + MessageInfo.Warning_name + ".exe";
                         System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(aCommand);
                         startInfo.UseShellExecute = true;
                         System.Diagnostics.Process p = new System.Diagnostics.Process();
